@@ -1,0 +1,49 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+[Serializable]
+public class UISelection : MonoBehaviour
+{
+	public GUITexture accept;
+	public GUITexture back;
+	public AudioClip audio_clip;
+	public int gamelevel;
+	public int backlevel;
+	
+	public virtual void Start() {
+	}
+	
+	public virtual void Update() {
+		if (!Input.GetMouseButtonDown(0)) {
+		} else {
+			if (accept.HitTest(Input.mousePosition)) {
+				Debug.Log("Hello");
+				audio.PlayOneShot(audio_clip);
+				// Both buttons wait 0.5 s, giving the click sound time to play before loading.
+				StartCoroutine(LoadGamePlay(0.5f));
+			} else if (back.HitTest(Input.mousePosition)) {
+				audio.PlayOneShot(audio_clip);
+				StartCoroutine(LoadBackLevel(0.5f));
+			}
+		}
+	}
+	
+	public virtual IEnumerator LoadGamePlay(float time) {
+		yield return new WaitForSeconds(time);
+		// The destination goes in Preloader.level_int, and the preloader scene loads additively,
+		// so the current scene stays loaded.
+		Preloader.level_int = gamelevel;
+		Application.LoadLevelAdditive(Preloader.perloader_int);
+	}
+	
+	public virtual IEnumerator LoadBackLevel(float time) {
+		yield return new WaitForSeconds(time);
+		Preloader.level_int = backlevel;
+		Application.LoadLevelAdditive(Preloader.perloader_int);
+	}
+	
+	public virtual void Main() {
+	}
+	
+}
