@@ -1,0 +1,5 @@
+public enum LEVEL_SLIDER_MODE
+{
+	ONE,
+	TWO
+}

@@ -1,0 +1,5 @@
+public enum MUIxAnchor
+{
+	Left,
+	Right
+}

@@ -1,0 +1,5 @@
+public enum MUIyAnchor
+{
+	Top,
+	Bottom
+}

@@ -1,0 +1,7 @@
+public enum SLIDER_MODE
+{
+	ONE,
+	TWO,
+	THREE,
+	FOUR
+}
