@@ -1,0 +1,79 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Plays one session: splash, menu (truck 2), level selection (level 1), a drive and a park in
+/// scene 3, then Next into scene 4. Exits 0 when the session reached scene 4.
+/// </summary>
+public static class Program
+{
+	static void Step(string text) {
+		Console.WriteLine("> " + text);
+	}
+
+	public static int Main() {
+		Scenes.Register();
+		Application.LoadLevel(0);
+		PlayerLoop.Run(2);
+
+		Step("tap SplashTab");
+		Scenes.Tap(Scenes.SplashTab);
+		Scenes.RunUntil(() => Application.loadedLevel == 1);
+		PlayerLoop.Run();
+
+		Step("tap the showroom's forward arrow");
+		Scenes.Tap(GameObject.Find("Showroom").GetComponent<Slider>().forward_gui_texture);
+		Console.WriteLine("  truck " + Slider.car_apply_texture + ", saved Truck " + PlayerData.getTruckID());
+		Step("tap accept");
+		Scenes.Tap(GameObject.Find("Selection").GetComponent<UISelection>().accept);
+		Scenes.RunUntil(() => Application.loadedLevel == 2);
+		PlayerLoop.Run();
+
+		Step("tap Level1Button");
+		Scenes.Tap(Scenes.LevelButton(1));
+		PlayerLoop.Run(30);
+		Console.WriteLine("  level_int " + Preloader.level_int);
+		Step("tap Play");
+		Scenes.Tap(GameObject.Find("LevelSelection").GetComponent<LevelSelectionManager>().nextButton);
+		Scenes.RunUntil(() => Application.loadedLevel == 3);
+		PlayerLoop.Run();
+		GameObject car = GameObject.Find("Player_car");
+		Car_Controller controller = car.GetComponent<Car_Controller>();
+		Console.WriteLine("  the truck wears " + controller.car_body.renderer.material.name);
+
+		Step("hold FWD_Full");
+		Vector2 full = Scenes.Controls["FWD_Full"];
+		Input.SetTouches(Scenes.Finger(0, full, TouchPhase.Began));
+		PlayerLoop.Run();
+		Input.SetTouches(Scenes.Finger(0, full, TouchPhase.Stationary));
+		PlayerLoop.Run(10);
+		Console.WriteLine("  moveCar " + TouchControl.moveCar + ", rear motor torque " + controller.wheel_RL1.motorTorque);
+
+		Step("drag a quarter turn around the steering wheel");
+		SteeringControl steering = controller.joystickControl.GetComponent<SteeringControl>();
+		Vector2 centre = new Vector2(steering.rect.x + steering.rect.width / 2, Screen.height - steering.rect.y - steering.rect.height / 2);
+		for (int degrees = 0; degrees <= 90; degrees += 10) {
+			float angle = degrees * Mathf.Deg2Rad;
+			Vector2 at = new Vector2(centre.x + 100 * Mathf.Cos(angle), centre.y - 100 * Mathf.Sin(angle));
+			Input.SetTouches(Scenes.Finger(0, full, TouchPhase.Stationary), Scenes.Finger(1, at, degrees == 0 ? TouchPhase.Began : TouchPhase.Moved));
+			PlayerLoop.Run();
+		}
+		PlayerLoop.Run();
+		Console.WriteLine("  front steer angle " + controller.wheel_FL.steerAngle + ", clock " + GameObject.Find("Clock").GetComponent<TextMesh>().text);
+		Input.SetTouches();
+		PlayerLoop.Run();
+
+		Step("the truck parks: OnTriggerEnter on the four corners");
+		foreach (string corner in new[] { "Top_left", "Top_right", "Bottom_left", "Bottom_right" })
+			GameObject.Find(corner).SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+		Car_parked parked = car.GetComponent<Car_parked>();
+		PlayerLoop.Run(2);
+		Console.WriteLine("  win screen " + parked.winscreen.active + ", stored level " + PlayerData.getLevel());
+
+		Step("tap Next");
+		Scenes.Tap(parked.winscreen.GetComponent<WinScreen>().NextLevel);
+		Scenes.RunUntil(() => Application.loadedLevel == 4);
+		Console.WriteLine(Application.loadedLevel == 4 ? "reached scene 4" : "stuck in scene " + Application.loadedLevel);
+		return Application.loadedLevel == 4 ? 0 : 1;
+	}
+}
