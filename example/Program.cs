@@ -51,11 +51,8 @@ public static class Program
 
 		Step("drag a quarter turn around the steering wheel");
 		SteeringControl steering = controller.joystickControl.GetComponent<SteeringControl>();
-		Vector2 centre = new Vector2(steering.rect.x + steering.rect.width / 2, Screen.height - steering.rect.y - steering.rect.height / 2);
 		for (int degrees = 0; degrees <= 90; degrees += 10) {
-			float angle = degrees * Mathf.Deg2Rad;
-			Vector2 at = new Vector2(centre.x + 100 * Mathf.Cos(angle), centre.y - 100 * Mathf.Sin(angle));
-			Input.SetTouches(Scenes.Finger(0, full, TouchPhase.Stationary), Scenes.Finger(1, at, degrees == 0 ? TouchPhase.Began : TouchPhase.Moved));
+			Input.SetTouches(Scenes.Finger(0, full, TouchPhase.Stationary), Scenes.Finger(1, Scenes.OnWheel(steering, degrees), degrees == 0 ? TouchPhase.Began : TouchPhase.Moved));
 			PlayerLoop.Run();
 		}
 		PlayerLoop.Run();
@@ -64,8 +61,7 @@ public static class Program
 		PlayerLoop.Run();
 
 		Step("the truck parks: OnTriggerEnter on the four corners");
-		foreach (string corner in new[] { "Top_left", "Top_right", "Bottom_left", "Bottom_right" })
-			GameObject.Find(corner).SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+		Scenes.Park(car);
 		Car_parked parked = car.GetComponent<Car_parked>();
 		PlayerLoop.Run(2);
 		Console.WriteLine("  win screen " + parked.winscreen.active + ", stored level " + PlayerData.getLevel());

@@ -59,7 +59,7 @@ public static class Scenes
 	/// <summary>
 	/// A GUITexture 80 pixels square, centred on a viewport point.
 	/// </summary>
-	static GUITexture Button(string name, float x, float y) {
+	public static GUITexture Button(string name, float x, float y) {
 		GUITexture button = new GameObject(name).AddComponent<GUITexture>();
 		button.transform.position = new Vector3(x, y, 0);
 		button.pixelInset = new Rect(-40, -40, 80, 80);
@@ -70,7 +70,7 @@ public static class Scenes
 	/// <summary>
 	/// A box collider 5 units from the camera, under a screen point.
 	/// </summary>
-	static GameObject Box(string name, Camera view, Vector2 screen) {
+	public static GameObject Box(string name, Camera view, Vector2 screen) {
 		Ray ray = view.ScreenPointToRay(screen);
 		GameObject box = new GameObject(name);
 		box.AddComponent<Collider>();
@@ -303,6 +303,23 @@ public static class Scenes
 	public static void Tap(GUITexture button) {
 		Rect area = button.GetScreenRect();
 		Tap(new Vector2(area.x + area.width / 2, area.y + area.height / 2));
+	}
+
+	/// <summary>
+	/// The point on the steering wheel, 100 pixels from its centre, at a GUI angle (degrees from
+	/// +x, turning toward the bottom of the screen).
+	/// </summary>
+	public static Vector2 OnWheel(SteeringControl steering, float degrees) {
+		float angle = degrees * Mathf.Deg2Rad;
+		return new Vector2(steering.rect.x + steering.rect.width / 2 + 100 * Mathf.Cos(angle), Screen.height - steering.rect.y - steering.rect.height / 2 - 100 * Mathf.Sin(angle));
+	}
+
+	/// <summary>
+	/// What the physics does when the truck stands in the bay: OnTriggerEnter on the four corners.
+	/// </summary>
+	public static void Park(GameObject car) {
+		foreach (string corner in new[] { "Top_left", "Top_right", "Bottom_left", "Bottom_right" })
+			GameObject.Find(corner).SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
 	}
 
 	public static Touch Finger(int id, Vector2 position, TouchPhase phase) {

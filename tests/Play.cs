@@ -1,0 +1,51 @@
+using UnityEngine;
+using Xunit;
+
+// The scripts share statics, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts a new game: an empty scene, no saved values, the example's scenes registered
+/// and the scripts' statics as the menus leave them, sound on.
+/// </summary>
+static class Play
+{
+	public static void Reset() {
+		PlayerLoop.Reset();
+		PlayerPrefs.DeleteAll();
+		Scenes.Register();
+		LevelSelection.sound = true;
+		Slider.car_apply_texture = 0;
+		PauseScript.isPaused = false;
+		PauseMenuScreen.restartClicked = false;
+		TouchControl.moveCar = 0;
+		TouchControl.handbrake = false;
+		TouchControl.controle_active = false;
+	}
+
+	/// <summary>
+	/// Loads a scene and runs its first frame.
+	/// </summary>
+	public static void Load(int level) {
+		Application.LoadLevel(level);
+		PlayerLoop.Run(2);
+	}
+
+	public static T Find<T>(string name) where T : Component {
+		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	public static Car_parked Car() {
+		return Find<Car_parked>("Player_car");
+	}
+
+	/// <summary>
+	/// Holds a finger on one of the level's control boxes: the frame it lands, then held still.
+	/// </summary>
+	public static void Hold(string control, int frames) {
+		Input.SetTouches(Scenes.Finger(0, Scenes.Controls[control], TouchPhase.Began));
+		PlayerLoop.Run();
+		Input.SetTouches(Scenes.Finger(0, Scenes.Controls[control], TouchPhase.Stationary));
+		PlayerLoop.Run(frames);
+	}
+}
