@@ -81,9 +81,10 @@ public class LevelSelectionManager : MonoBehaviour
 	public Texture _level20_glow;
 		
 	/// <summary>
-	/// Static so LevelSlider reads the same flag. Awake sets it true each time this scene loads.
+	/// The one sound setting, LevelSelection.sound, under the name that LevelSlider and the level
+	/// read. Awake sets it true each time this scene loads.
 	/// </summary>
-	public static bool sound;
+	public static bool sound { get { return LevelSelection.sound; } set { LevelSelection.sound = value; } }
 
 	public int Back_Screen;
 	
