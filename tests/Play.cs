@@ -48,4 +48,26 @@ static class Play
 		Input.SetTouches(Scenes.Finger(0, Scenes.Controls[control], TouchPhase.Stationary));
 		PlayerLoop.Run(frames);
 	}
+
+	/// <summary>
+	/// LevelSelection's screen of GUI buttons, set by name as a scene file would: five a row, four
+	/// rows, Back and Sound below; Level_n is n + 2 and Back_Screen 1.
+	/// </summary>
+	public static LevelSelection GuiLevels() {
+		LevelSelection levels = new GameObject("Levels").AddComponent<LevelSelection>();
+		levels.gameObject.AddComponent<AudioSource>();
+		for (int n = 1; n <= 20; n++) {
+			typeof(LevelSelection).GetField("Level" + n).SetValue(levels, Scenes.Button("Level" + n, 0.1f + (n - 1) % 5 * 0.2f, 0.8f - (n - 1) / 5 * 0.18f));
+			typeof(LevelSelection).GetField("_level" + n).SetValue(levels, new Texture());
+			typeof(LevelSelection).GetField("Level_" + n).SetValue(levels, n + 2);
+			if (n > 1)
+				typeof(LevelSelection).GetField("_level" + n + "_glow").SetValue(levels, new Texture());
+		}
+		levels.Back_Bttn = Scenes.Button("Back", 0.1f, 0.06f);
+		levels.Sound_Bttn = Scenes.Button("Sound", 0.9f, 0.06f);
+		levels.Sound_on = new Texture();
+		levels.Sound_off = new Texture();
+		levels.Back_Screen = 1;
+		return levels;
+	}
 }
