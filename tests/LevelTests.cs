@@ -23,7 +23,7 @@ public class LevelTests
 		PlayerLoop.Run();
 		Scenes.Tap(levels.Sound_Bttn);
 		Car_parked parked = Play.Car();
-		parked.gameObject.SendMessage("OnCollisionEnter", new Collision(new GameObject("Wall") { tag = "Collision" }));
+		Play.Crash(parked);
 		PlayerLoop.Run();
 		Assert.True(parked.losescreen.active);
 		Assert.Empty(parked.audio_source1.playedOneShots);
@@ -167,7 +167,7 @@ public class LevelTests
 		Car_parked parked = Play.Car();
 		Scenes.Park(parked.gameObject);
 		if (crash)
-			parked.gameObject.SendMessage("OnCollisionEnter", new Collision(new GameObject("Wall") { tag = "Collision" }));
+			Play.Crash(parked);
 		PlayerLoop.Run();
 		Assert.True(parked.winscreen.active);
 		Assert.False(parked.losescreen.active);
@@ -193,7 +193,7 @@ public class LevelTests
 	public void Job13_ACrashLoses() {
 		Play.Load(3);
 		Car_parked parked = Play.Car();
-		parked.gameObject.SendMessage("OnCollisionEnter", new Collision(new GameObject("Wall") { tag = "Collision" }));
+		Play.Crash(parked);
 		PlayerLoop.Run();
 		Assert.True(parked.losescreen.active);
 		Assert.True(parked.rigidbody.isKinematic);

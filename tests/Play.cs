@@ -40,6 +40,13 @@ static class Play
 	}
 
 	/// <summary>
+	/// What the physics sends when the truck hits a wall tagged "Collision".
+	/// </summary>
+	public static void Crash(Car_parked parked) {
+		parked.gameObject.SendMessage("OnCollisionEnter", new Collision(new GameObject("Wall") { tag = "Collision" }));
+	}
+
+	/// <summary>
 	/// Holds a finger on one of the level's control boxes: the frame it lands, then held still.
 	/// </summary>
 	public static void Hold(string control, int frames) {

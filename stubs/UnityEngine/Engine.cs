@@ -23,6 +23,13 @@ namespace UnityEngine
 		public static float smoothDeltaTime { get { return deltaTime; } }
 
 		public static float timeScale { get; set; } = 1;
+
+		/// <summary>
+		/// Whether the scaled time has come to at, give or take rounding.
+		/// </summary>
+		internal static bool Reached(double at) {
+			return now + 1e-6 >= at;
+		}
 	}
 
 	public static class Screen
@@ -218,7 +225,7 @@ namespace UnityEngine
 			}
 
 			internal void Run() {
-				if (owner.gameObject.active && Time.now + 1e-6 >= at) {
+				if (owner.gameObject.active && Time.Reached(at)) {
 					at += rate;
 					Call(owner, methodName, new object[0]);
 				}

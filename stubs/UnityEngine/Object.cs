@@ -320,7 +320,7 @@ namespace UnityEngine
 				done = true;
 				return;
 			}
-			bool ready = wait is WaitForSeconds ? Time.now + 1e-6 >= resumeAt
+			bool ready = wait is WaitForSeconds ? Time.Reached(resumeAt)
 				: wait is Coroutine ? ((Coroutine)wait).done : frame < PlayerLoop.frame;
 			if (ready)
 				Step();
