@@ -35,7 +35,7 @@ public class Preloader : MonoBehaviour
 			{
 				this.loading_gui_texture.texture = this.texture[(int)this.framePointer];
 				this.framePointer += 1;
-				if(this.framePointer == this.texture.Length - 1)
+				if(this.framePointer == this.texture.Length)
 				{
 					this.process_count += 1;
 					if(this.process_count >= 3)

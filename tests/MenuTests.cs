@@ -30,7 +30,9 @@ public class MenuTests
 		Assert.Same(preloader.texture[0], preloader.loading_gui_texture.texture);
 		PlayerLoop.Run();
 		Assert.Same(preloader.texture[1], preloader.loading_gui_texture.texture);
-		PlayerLoop.Run(3);
+		PlayerLoop.Run();
+		Assert.Same(preloader.texture[2], preloader.loading_gui_texture.texture);
+		PlayerLoop.Run(5);
 		Assert.Equal(23, Application.loadedLevel);
 		PlayerLoop.Run();
 		Assert.Equal(1, Application.loadedLevel);
