@@ -42,17 +42,13 @@ public static class Program
 		Console.WriteLine("  the truck wears " + controller.car_body.renderer.material.name);
 
 		Step("hold FWD_Full");
-		Vector2 full = Scenes.Controls["FWD_Full"];
-		Input.SetTouches(Scenes.Finger(0, full, TouchPhase.Began));
-		PlayerLoop.Run();
-		Input.SetTouches(Scenes.Finger(0, full, TouchPhase.Stationary));
-		PlayerLoop.Run(10);
+		Scenes.Hold("FWD_Full", 10);
 		Console.WriteLine("  moveCar " + TouchControl.moveCar + ", rear motor torque " + controller.wheel_RL1.motorTorque);
 
 		Step("drag a quarter turn around the steering wheel");
 		SteeringControl steering = controller.joystickControl.GetComponent<SteeringControl>();
 		for (int degrees = 0; degrees <= 90; degrees += 10) {
-			Input.SetTouches(Scenes.Finger(0, full, TouchPhase.Stationary), Scenes.Finger(1, Scenes.OnWheel(steering, degrees), degrees == 0 ? TouchPhase.Began : TouchPhase.Moved));
+			Input.SetTouches(Scenes.Finger(0, Scenes.Controls["FWD_Full"], TouchPhase.Stationary), Scenes.Finger(1, Scenes.OnWheel(steering, degrees), degrees == 0 ? TouchPhase.Began : TouchPhase.Moved));
 			PlayerLoop.Run();
 		}
 		PlayerLoop.Run();

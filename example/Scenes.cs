@@ -327,6 +327,16 @@ public static class Scenes
 	}
 
 	/// <summary>
+	/// Holds a finger on one of the level's control boxes: the frame it lands, then held still.
+	/// </summary>
+	public static void Hold(string control, int frames) {
+		Input.SetTouches(Finger(0, Controls[control], TouchPhase.Began));
+		PlayerLoop.Run();
+		Input.SetTouches(Finger(0, Controls[control], TouchPhase.Stationary));
+		PlayerLoop.Run(frames);
+	}
+
+	/// <summary>
 	/// Runs frames until done holds, at most frames of them; says whether it holds.
 	/// </summary>
 	public static bool RunUntil(Func<bool> done, int frames = 500) {

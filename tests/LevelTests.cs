@@ -35,7 +35,7 @@ public class LevelTests
 		LevelAudio level = new GameObject("Audio").AddComponent<LevelAudio>();
 		level.bg_clip = new AudioClip();
 		Car_parked parked = Play.Car();
-		Play.Hold("FWD_Full", 12);
+		Scenes.Hold("FWD_Full", 12);
 		Assert.Same(level.bg_clip, level.audio_source.clip);
 		Assert.NotSame(level.audio_source, level.audio_source1);
 		Assert.Null(level.audio_source1.clip);
@@ -64,7 +64,7 @@ public class LevelTests
 		Play.Load(3);
 		Car_Controller controller = Play.Find<Car_Controller>("Player_car");
 		controller.wheel_RL1.rpm = 5000 / (60 * 2 * Mathf.PI * controller.wheel_RL1.radius);
-		Play.Hold(button, 5);
+		Scenes.Hold(button, 5);
 		Assert.Equal(move, TouchControl.moveCar);
 		Assert.True(TouchControl.controle_active);
 		Assert.Equal(torque * move, controller.wheel_RL1.motorTorque, 0.001);

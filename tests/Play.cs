@@ -47,16 +47,6 @@ static class Play
 	}
 
 	/// <summary>
-	/// Holds a finger on one of the level's control boxes: the frame it lands, then held still.
-	/// </summary>
-	public static void Hold(string control, int frames) {
-		Input.SetTouches(Scenes.Finger(0, Scenes.Controls[control], TouchPhase.Began));
-		PlayerLoop.Run();
-		Input.SetTouches(Scenes.Finger(0, Scenes.Controls[control], TouchPhase.Stationary));
-		PlayerLoop.Run(frames);
-	}
-
-	/// <summary>
 	/// LevelSelection's screen of GUI buttons, set by name as a scene file would: five a row, four
 	/// rows, Back and Sound below; Level_n is n + 2 and Back_Screen 1.
 	/// </summary>
