@@ -33,6 +33,7 @@ public class Barrier : MonoBehaviour
 			t += Time.deltaTime / time;
 			yield return null;
 		}
+		transform.localRotation = targetRot;
 	}
 	
 	public virtual void Main() {

@@ -17,8 +17,8 @@ public class CameraOrbit : MonoBehaviour
 			// gives x between 250 and 625.
 			if (!(touch_position.x <= Screen.width / 4) && !(touch_position.x >= Screen.width / 4 * 2.5f) && !(touch_position.y <= Screen.height / 4) && !(touch_position.y >= Screen.height / 4 * 3) && touch.phase == TouchPhase.Moved) {
 				var num = verticalSpeed * touch.deltaPosition.x;
-				transform.Rotate(h, 0, 0);
 				var num2 = horozontalSpeed * touch.deltaPosition.y;
+				transform.Rotate(num2, 0, 0);
 				// Horizontal finger motion yaws the camera about its own up axis.
 				transform.Rotate(0, num, 0);
 			}

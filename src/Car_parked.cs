@@ -227,7 +227,8 @@ public class Car_parked : MonoBehaviour
 	///</summary>
 	public virtual void CollisionCheck (Collision collision)
 	{
-		// Any contact with an object not tagged Collision clears the flag again.
+		// Any contact with an object not tagged Collision clears the flag again, until the lose
+		// screen is up.
 		if(collision.gameObject.tag == "Collision")
 		{
 			if(LevelSelectionManager.sound == true)
@@ -240,7 +241,7 @@ public class Car_parked : MonoBehaviour
 			
 			this._collision = true ;
 		}
-		else
+		else if(!this.losescreen.active)
 		{
 			this._collision = false ;
 		}

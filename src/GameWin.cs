@@ -29,8 +29,8 @@ public class GameWin : MonoBehaviour {
 		if(Input.GetMouseButtonDown (0)&& Playagain.HitTest(Input.mousePosition))
 		{
 			
-			// Destroy here only matches an object named exactly "houseadpop".
-			Destroy(GameObject.Find("houseadpop"));
+			// Instantiate names the pop-up's copy "houseadpop(Clone)".
+			Destroy(GameObject.Find("houseadpop(Clone)"));
 			if(LevelSelection.sound==a)
 			audio.PlayOneShot(audio_clip);
 		StartCoroutine(LoadGamePlay(0.5f));

@@ -123,6 +123,8 @@ public class LevelSelectionManager : MonoBehaviour
 	/// </summary>
 	private bool isBlinked;
 	private bool blinkRunning;
+	// The first Play or Menu load, so a second click adds no second preloader scene.
+	private Coroutine load;
 	
 	public virtual void Awake ()
 	{
@@ -519,8 +521,8 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				// Below 3 means no level was chosen since Start wrote 2. The click sound still
 				// plays in that case.
-				if(Preloader.level_int >= 3)
-					StartCoroutine(NextLevelLoad(0.5f));
+				if(Preloader.level_int >= 3 && load == null)
+					load = StartCoroutine(NextLevelLoad(0.5f));
 			}	
 			
 			if (menuButton.HitTest(Input.mousePosition))
@@ -528,7 +530,8 @@ public class LevelSelectionManager : MonoBehaviour
 				if (sound == sound_condition)
 					audio.PlayOneShot(audio_clip);
 				
-				StartCoroutine(PreviousScene(0.5f));
+				if(load == null)
+					load = StartCoroutine(PreviousScene(0.5f));
 			}
 		}
     }

@@ -20,14 +20,14 @@ public class LoseScreen : MonoBehaviour {
 			// Both buttons are tested independently; a tap inside both would start both loads.
 			if (Playagain.HitTest(Input.mousePosition))
 			{
-				Destroy(GameObject.Find("houseadpop"));
+				Destroy(GameObject.Find("houseadpop(Clone)"));
 				if (LevelSelection.sound == true)
 					audio.PlayOneShot(audio_clip);
 				StartCoroutine(LoadGamePlay(0.5f));
 			}
 			if (Levelselection.HitTest(Input.mousePosition))
 			{
-				Destroy(GameObject.Find("houseadpop"));
+				Destroy(GameObject.Find("houseadpop(Clone)"));
 				if (LevelSelection.sound == true)
 					audio.PlayOneShot(audio_clip);
 				StartCoroutine(LevelSelect(0.5f));

@@ -100,11 +100,12 @@ public class SteeringControl : MonoBehaviour {
 					returning=true;
 				}
 				// A free wheel is taken over by any finger inside the touch area, not only on
-				// Began.
+				// Began, and turns from where that finger is.
 				if(fingerid < 0 && touchrect.Contains(touchpos))
 				{
 					returning=false;
 					fingerid=touch.fingerId;
+					angletpos1final=Mathf.Atan2(touchpos.y-pivotpoint.y,touchpos.x-pivotpoint.x)*Mathf.Rad2Deg;
 				}
 			}
 			if(touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Ended)

@@ -16,9 +16,9 @@ public class Threading : MonoBehaviour {
 			millisecondsToWait -= 1;
 		else
 			millisecondsToWait += 1;
-		// Clamped to 0..16.67 ms at 60 FPS, so a negative counter never sleeps and the counter
-		// itself may keep falling.
-		Thread.Sleep((int)Mathf.Clamp(millisecondsToWait, 0F, 1.0F / goalFPS * 1000));
+		// The counter is clamped to 0..16.67 ms at 60 FPS, so it never winds past either end.
+		millisecondsToWait = (int)Mathf.Clamp(millisecondsToWait, 0F, 1.0F / goalFPS * 1000);
+		Thread.Sleep(millisecondsToWait);
 	}
 
 	public  void  Main (){}

@@ -10,6 +10,8 @@ public class UISelection : MonoBehaviour
 	public AudioClip audio_clip;
 	public int gamelevel;
 	public int backlevel;
+	// The first accept or back load, so a second tap adds no second preloader scene.
+	private Coroutine load;
 	
 	public virtual void Start() {
 	}
@@ -21,10 +23,12 @@ public class UISelection : MonoBehaviour
 				Debug.Log("Hello");
 				audio.PlayOneShot(audio_clip);
 				// Both buttons wait 0.5 s, giving the click sound time to play before loading.
-				StartCoroutine(LoadGamePlay(0.5f));
+				if (load == null)
+					load = StartCoroutine(LoadGamePlay(0.5f));
 			} else if (back.HitTest(Input.mousePosition)) {
 				audio.PlayOneShot(audio_clip);
-				StartCoroutine(LoadBackLevel(0.5f));
+				if (load == null)
+					load = StartCoroutine(LoadBackLevel(0.5f));
 			}
 		}
 	}

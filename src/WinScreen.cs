@@ -25,14 +25,14 @@ level = Application.loadedLevel;
 		{
 			if (Playagain.HitTest(Input.mousePosition))
 			{
-				Destroy(GameObject.Find("houseadpop"));
+				Destroy(GameObject.Find("houseadpop(Clone)"));
 				if (LevelSelection.sound == true)
 					audio.PlayOneShot(audio_clip);
 				StartCoroutine(LoadGamePlay(0.5f));
 			}
 			if (NextLevel.HitTest(Input.mousePosition))
 			{
-				Destroy(GameObject.Find("houseadpop"));
+				Destroy(GameObject.Find("houseadpop(Clone)"));
 				if (LevelSelection.sound == true)
 					audio.PlayOneShot(audio_clip);
 				StartCoroutine(NextLevelSelect(0.5f));

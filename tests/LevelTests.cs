@@ -123,6 +123,11 @@ public class LevelTests
 		Input.SetTouches();
 		PlayerLoop.Run(9);
 		Assert.Equal(90 - 250 * 0.02 * 9, steering.finalangle, 0.01);
+		Input.SetTouches(Scenes.Finger(2, Scenes.OnWheel(steering, 270), TouchPhase.Moved));
+		PlayerLoop.Run();
+		Input.SetTouches(Scenes.Finger(2, Scenes.OnWheel(steering, 280), TouchPhase.Moved));
+		PlayerLoop.Run();
+		Assert.Equal(90 - 250 * 0.02 * 10 + 10, steering.finalangle, 0.01);
 	}
 
 	[Fact]
@@ -199,6 +204,10 @@ public class LevelTests
 		Assert.True(parked.rigidbody.isKinematic);
 		Assert.False(parked.audio_source3.isPlaying);
 		Assert.Equal(new[] { parked.car_crash_clip }, parked.audio_source1.playedOneShots);
+		parked.gameObject.SendMessage("OnCollisionEnter", new Collision(new GameObject("Curb")));
+		PlayerLoop.Run();
+		Assert.True(parked.losescreen.active);
+		Assert.False(parked.control.active);
 	}
 
 	[Fact]

@@ -44,12 +44,16 @@ public class MenuTests
 	public void Job03_MenuButtonsAddThePreloaderWithTheirLevel(string button, int level) {
 		Play.Load(1);
 		UISelection selection = Play.Find<UISelection>("Selection");
-		Scenes.Tap((GUITexture)typeof(UISelection).GetField(button).GetValue(selection));
+		GUITexture tapped = (GUITexture)typeof(UISelection).GetField(button).GetValue(selection);
+		Scenes.Tap(tapped);
+		Scenes.Tap(tapped);
 		PlayerLoop.Run(25);
 		Assert.Equal(level, Preloader.level_int);
-		Assert.NotNull(GameObject.Find("Preloader"));
+		// Two quick taps add the preloader scene once: with its object renamed, none is left.
+		GameObject.Find("Preloader").name = "Added";
+		Assert.Null(GameObject.Find("Preloader"));
 		Assert.NotNull(GameObject.Find("Selection"));
-		Assert.Equal(new[] { selection.audio_clip }, selection.audio.playedOneShots);
+		Assert.Equal(new[] { selection.audio_clip, selection.audio_clip }, selection.audio.playedOneShots);
 	}
 
 	[Fact]
@@ -131,8 +135,11 @@ public class MenuTests
 		Assert.Equal(4, Preloader.level_int);
 		Assert.Same(manager._playButtonTexture, manager.nextButton.texture);
 		Scenes.Tap(manager.nextButton);
+		Scenes.Tap(manager.nextButton);
 		PlayerLoop.Run(25);
-		Assert.NotNull(GameObject.Find("Preloader"));
+		// Two quick taps add the preloader scene once: with its object renamed, none is left.
+		GameObject.Find("Preloader").name = "Added";
+		Assert.Null(GameObject.Find("Preloader"));
 		Assert.NotNull(GameObject.Find("LevelSelection"));
 	}
 

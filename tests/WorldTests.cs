@@ -144,7 +144,7 @@ public class WorldTests
 		PlayerLoop.Run(1, 0.001f);
 		Assert.InRange(clock.ElapsedMilliseconds, 11, 1000);
 		PlayerLoop.Run(20, 0.1f);
-		Assert.Equal(-9, wait.GetValue(limiter));
+		Assert.Equal(0, wait.GetValue(limiter));
 		clock.Restart();
 		PlayerLoop.Run(1, 0.1f);
 		Assert.InRange(clock.ElapsedMilliseconds, 0, 15);
