@@ -117,7 +117,7 @@ public class Car_parked : MonoBehaviour
 		
 		// The win is tested before crash, time-up and pause, so it wins if several hold in the
 		// same frame.
-		if(((Boolean)Car_parked._leftbottom) && ((Boolean)Car_parked._lefttop) && ((Boolean)Car_parked._righttop) && ((Boolean)Car_parked._rightbottom))
+		if(Car_parked._leftbottom && Car_parked._lefttop && Car_parked._righttop && Car_parked._rightbottom)
 		{
 			this.control.active = false ;
 			this.losescreen.active = false ;
@@ -149,7 +149,7 @@ public class Car_parked : MonoBehaviour
 			((Car_Controller)this.transform.GetComponent(typeof(Car_Controller))).enabled = false;
 			((Car_Controller)this.transform.GetComponent(typeof(Car_Controller))).RigidbodyKinematic(true);
 		}
-		else if((Boolean)this._collision)
+		else if(this._collision)
 		{
 			this.control.active = false ;
 			this.losescreen.active = true ;
@@ -159,7 +159,7 @@ public class Car_parked : MonoBehaviour
 			((Car_Controller)this.transform.GetComponent(typeof(Car_Controller))).enabled = false;
 			((Car_Controller)this.transform.GetComponent(typeof(Car_Controller))).RigidbodyKinematic(true);
 		}
-		else if((bool)Timer.timeup)
+		else if(Timer.timeup)
 		{
 			this.control.active = false ;
 			this.losescreen.active = false ;
@@ -169,7 +169,7 @@ public class Car_parked : MonoBehaviour
 			((Car_Controller)this.transform.GetComponent(typeof(Car_Controller))).enabled = false;
 			((Car_Controller)this.transform.GetComponent(typeof(Car_Controller))).RigidbodyKinematic(true);
 		}
-		else if((bool)PauseScript.isPaused)
+		else if(PauseScript.isPaused)
 		{
 			this.control.active = false ;
 			this.losescreen.active = false ;
@@ -189,12 +189,12 @@ public class Car_parked : MonoBehaviour
 			this.wheel_control_arrow.active = true;
 			// While a retry or menu load is pending, the pause screen stays up until the scene
 			// changes.
-			if(!((Boolean)PauseMenuScreen.restartClicked)) this.pausescreen.active = false ;
+			if(!PauseMenuScreen.restartClicked) this.pausescreen.active = false ;
 		}
 		
 		// As long as any end screen shows, this repeats every frame: the car is kinematic,
 		// throttle is zeroed, and the controls, timer, mirror and back camera are hidden.
-		if(((Boolean)this.losescreen.active) || ((Boolean)this.winscreen.active) || ((Boolean)this.timeupscreen.active) || ((Boolean)this.congscreen.active))
+		if(this.losescreen.active || this.winscreen.active || this.timeupscreen.active || this.congscreen.active)
 		{
 			((Car_Controller)this.transform.GetComponent(typeof(Car_Controller))).enabled = false;
 			((Car_Controller)this.transform.GetComponent(typeof(Car_Controller))).RigidbodyKinematic(true);
