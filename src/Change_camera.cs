@@ -35,16 +35,15 @@ public class Change_camera : MonoBehaviour
 	}
 	
 	public virtual void Update() {
-		var flag = true;
 		// A click on camera_gui toggles between the scene view and the driver view, which runs the
 		// front and back driver cameras together.
 		if (!Input.GetMouseButtonDown(0) || !camera_gui.HitTest(Input.mousePosition)) {
 		} else {
 			// The click sound plays only while LevelSelectionManager.sound is true.
-			if (LevelSelectionManager.sound == flag) {
+			if (LevelSelectionManager.sound) {
 				audio.PlayOneShot(audio_clip);
 			}
-			if (camera_scene.active == flag) {
+			if (camera_scene.active) {
 				camera_driver.active = true;
 				GameDirectionalArrow.active = false;
 				DiverDirectionalArrow.active = true;

@@ -19,7 +19,6 @@ public class GameWin : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		
-		bool a=true;
 		tim++;
 		
 		// tim counts frames, so the pop-up appears once on the twentieth Update; its timing
@@ -31,7 +30,7 @@ public class GameWin : MonoBehaviour {
 			
 			// Instantiate names the pop-up's copy "houseadpop(Clone)".
 			Destroy(GameObject.Find("houseadpop(Clone)"));
-			if(LevelSelection.sound==a)
+			if(LevelSelection.sound)
 			audio.PlayOneShot(audio_clip);
 		StartCoroutine(LoadGamePlay(0.5f));
 		}

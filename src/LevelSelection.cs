@@ -296,14 +296,13 @@ public class LevelSelection : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool soundOn = true;
 		// Each button is tested separately, so overlapping buttons could all fire on the same
 		// click.
 		if (Input.GetMouseButtonDown(0))
 		{
 			if (this.Level1.HitTest(Input.mousePosition))
 			{
-				if (LevelSelection.sound == soundOn)
+				if (LevelSelection.sound)
 				{
 					this.audio.PlayOneShot(this.audio_clip);
 				}
@@ -316,7 +315,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level2.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -328,7 +327,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level3.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -340,7 +339,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level4.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -352,7 +351,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level5.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -364,7 +363,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level6.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -376,7 +375,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level7.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -388,7 +387,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level8.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -400,7 +399,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level9.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -412,7 +411,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level10.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -424,7 +423,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level11.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -436,7 +435,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level12.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -448,7 +447,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level13.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -460,7 +459,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level14.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -472,7 +471,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level15.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -484,7 +483,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level16.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -496,7 +495,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level17.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -508,7 +507,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level18.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -520,7 +519,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level19.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -532,7 +531,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if (this.Level20.HitTest(Input.mousePosition))
 				{
-					if (LevelSelection.sound == soundOn)
+					if (LevelSelection.sound)
 					{
 						this.audio.PlayOneShot(this.audio_clip);
 					}
@@ -547,7 +546,7 @@ public class LevelSelection : MonoBehaviour
 		{
 			if (this.Back_Bttn.HitTest(Input.mousePosition))
 			{
-				if (LevelSelection.sound == soundOn)
+				if (LevelSelection.sound)
 				{
 					this.audio.PlayOneShot(this.audio_clip);
 				}

@@ -203,8 +203,6 @@ public class LevelSelectionManager : MonoBehaviour
 
     public virtual void Update()
     {
-		bool sound_condition = true;
-
         // The raycast only finds 3D colliders, so level buttons are matched by GameObject name.
         if (Input.GetMouseButtonDown(0))
         {
@@ -217,7 +215,7 @@ public class LevelSelectionManager : MonoBehaviour
                 // level is picked.
                 if (hit.transform.gameObject.name == "Level1Button" && Level1.renderer.material.mainTexture == _level1)
                 {
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					// This must run before the glow is set. It restores every unlocked level's
@@ -239,7 +237,7 @@ public class LevelSelectionManager : MonoBehaviour
 			
 				if (hit.transform.gameObject.name == "Level2Button" && Level2.renderer.material.mainTexture == _level2)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					Debug.Log("----- Level 2 ---- ");
@@ -255,7 +253,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level3Button" && Level3.renderer.material.mainTexture == _level3)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -269,7 +267,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level4Button" && Level4.renderer.material.mainTexture == _level4)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 					
 					UpdateLevelTexture();
@@ -283,7 +281,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level5Button" && Level5.renderer.material.mainTexture == _level5)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 					
 					UpdateLevelTexture();
@@ -297,7 +295,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level6Button" && Level6.renderer.material.mainTexture == _level6)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -311,7 +309,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level7Button" && Level7.renderer.material.mainTexture == _level7)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -324,7 +322,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level8Button" && Level8.renderer.material.mainTexture == _level8)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -338,7 +336,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level9Button" && Level9.renderer.material.mainTexture == _level9)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 					
 					UpdateLevelTexture();
@@ -352,7 +350,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level10Button" && Level10.renderer.material.mainTexture == _level10)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -366,7 +364,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level11Button" && Level11.renderer.material.mainTexture == _level11)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -380,7 +378,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level12Button" && Level12.renderer.material.mainTexture == _level12)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -394,7 +392,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level13Button" && Level13.renderer.material.mainTexture == _level13)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -408,7 +406,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level14Button" && Level14.renderer.material.mainTexture == _level14)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -422,7 +420,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level15Button" && Level15.renderer.material.mainTexture == _level15)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -436,7 +434,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level16Button" && Level16.renderer.material.mainTexture == _level16)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 					
 					UpdateLevelTexture();
@@ -450,7 +448,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level17Button" && Level17.renderer.material.mainTexture == _level17)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 					
 					UpdateLevelTexture();
@@ -464,7 +462,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level18Button" && Level18.renderer.material.mainTexture == _level18)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -478,7 +476,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level19Button" && Level19.renderer.material.mainTexture == _level19)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 					
 					UpdateLevelTexture();
@@ -492,7 +490,7 @@ public class LevelSelectionManager : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Level20Button" && Level20.renderer.material.mainTexture == _level20)
 				{
-					if (sound == sound_condition)
+					if (sound)
 						audio.PlayOneShot(audio_clip);
 
 					UpdateLevelTexture();
@@ -516,7 +514,7 @@ public class LevelSelectionManager : MonoBehaviour
 				// screen do not restart it.
 				CancelInvoke("ButtonBlinking");
 
-				if (sound == sound_condition)
+				if (sound)
 					audio.PlayOneShot(audio_clip);
 				
 				// Below 3 means no level was chosen since Start wrote 2. The click sound still
@@ -527,7 +525,7 @@ public class LevelSelectionManager : MonoBehaviour
 			
 			if (menuButton.HitTest(Input.mousePosition))
 			{
-				if (sound == sound_condition)
+				if (sound)
 					audio.PlayOneShot(audio_clip);
 				
 				if(load == null)

@@ -98,13 +98,11 @@ public class LevelSlider : MonoBehaviour
 
 	public virtual void MouseEventCall()
 	{
-		bool sound_condition = true;
-
 		if (Input.GetMouseButtonDown(0))
 		{
 			if (forward_gui_texture.HitTest(Input.mousePosition) && mode != LEVEL_SLIDER_MODE.TWO)
 			{
-				if (LevelSelectionManager.sound == sound_condition)
+				if (LevelSelectionManager.sound)
 					audio.PlayOneShot(audio_clip);
 				
 				is_forward = true;
@@ -116,7 +114,7 @@ public class LevelSlider : MonoBehaviour
 			
 			if (backward_gui_texture.HitTest(Input.mousePosition) && mode != LEVEL_SLIDER_MODE.ONE)
 			{
-				if (LevelSelectionManager.sound == sound_condition)
+				if (LevelSelectionManager.sound)
 					audio.PlayOneShot(audio_clip);
 				
 				is_forward = false;

@@ -122,18 +122,17 @@ public class TouchControl : MonoBehaviour {
 
 		public  void  Update (){
 		//calling level scene.............!
-		bool s =true;
 		if(Input.GetMouseButtonDown(0)){
 			
 			if(levelselection.HitTest(Input.mousePosition))
 			{
-				if(LevelSelectionManager.sound == s)
+				if(LevelSelectionManager.sound)
 				audio.PlayOneShot(audio_clip);
 				StartCoroutine(LoadGamePlay(0.5f));
 			}
 			if(pauseButton.HitTest(Input.mousePosition))
 			{
-				if(LevelSelectionManager.sound == s)
+				if(LevelSelectionManager.sound)
 				audio.PlayOneShot(audio_clip);
 				// Pause only sets the shared flag; other scripts react to it.
 				PauseScript.isPaused=true;
