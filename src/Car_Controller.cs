@@ -37,9 +37,8 @@ public class Car_Controller : MonoBehaviour
 	public virtual void Awake ()
 	{
 		// Moving the centre of mass down to y = -0.9 makes the car less likely to tip.
-		float values = -0.9f;
 		Vector3 centerOfMass = this.rigidbody.centerOfMass;
-		centerOfMass.y = values;
+		centerOfMass.y = -0.9f;
 		this.rigidbody.centerOfMass = centerOfMass;
 		// Any value other than 1 to 4 keeps the material set on car_body in the scene.
 		if(Slider.car_apply_texture == 1)
@@ -98,13 +97,11 @@ public class Car_Controller : MonoBehaviour
 		
 		// The yaw of the front wheel meshes follows the collider steer angle, offset by the mesh's
 		// own z angle.
-		float values = this.wheel_FL.steerAngle - this.wheel_FL_Trans.localEulerAngles.z;
 		Vector3 wheelAngles = this.wheel_FL_Trans.localEulerAngles;
-		wheelAngles.y = values;
+		wheelAngles.y = this.wheel_FL.steerAngle - wheelAngles.z;
 		this.wheel_FL_Trans.localEulerAngles = wheelAngles;
-		values = this.wheel_FR.steerAngle - this.wheel_FR_Trans.localEulerAngles.z;
 		wheelAngles = this.wheel_FR_Trans.localEulerAngles;
-		wheelAngles.y = values;
+		wheelAngles.y = this.wheel_FR.steerAngle - wheelAngles.z;
 		this.wheel_FR_Trans.localEulerAngles = wheelAngles;
 		// Without control, drag grows by 0.001 each step. Starting from 0.8, it takes about 19,200
 		// steps to pass 20. At that point drag jumps to 50 and the body freezes as kinematic.

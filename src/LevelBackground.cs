@@ -18,10 +18,8 @@ public class LevelBackground : MonoBehaviour
 		float width = height * this.thisCamera.aspect;
 		Vector3 localScale = this.transform.localScale;
 		localScale.x = width;
+		localScale.y = height;
 		this.transform.localScale = localScale;
-		Vector3 localScale2 = this.transform.localScale;
-		localScale2.y = height;
-		this.transform.localScale = localScale2;
 	}
 
 	public virtual void Main()

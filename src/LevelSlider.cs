@@ -207,17 +207,8 @@ public class LevelSlider : MonoBehaviour
 
 	public virtual void MoveLerp(Vector3 from, Vector3 to)
 	{
-		Vector3 target_vector;
-		
-		target_vector = transform.position;
-
-		float move_var;
-		move_var = (Mathf.Lerp(from.x, to.x, speed * Time.smoothDeltaTime));
-		
-		target_vector.x = move_var;
-
-		Vector3 new_vector;
-		
-		new_vector = transform.position = (target_vector);
+		Vector3 target_vector = transform.position;
+		target_vector.x = Mathf.Lerp(from.x, to.x, speed * Time.smoothDeltaTime);
+		transform.position = target_vector;
 	}
 }

@@ -41,81 +41,49 @@ public class TouchControl : MonoBehaviour {
 		// several bands and the last matching one wins.
 		if (Screen.width > 480 || Screen.height > 320) {
 			if (Screen.width < 855 || Screen.height < 481){
-				float x = 0.09f;
 				pos = joystick_area_tran.transform.position;
-				pos.x = x;
+				pos.x = 0.09f;
+				pos.y = 0.09f;
 				joystick_area_tran.transform.position = pos;
-				float z = 0.09f;
-				pos = joystick_area_tran.transform.position;
-				pos.y = z;
-				joystick_area_tran.transform.position = pos;
-				int p = 310;
 				inset = joystick_area.pixelInset;
-				inset.width = p;
-				joystick_area.pixelInset = inset;
-				int q = 310;
-				inset = joystick_area.pixelInset;
-				inset.height = q;
+				inset.width = 310;
+				inset.height = 310;
 				joystick_area.pixelInset = inset;
 			} 
 		}	
 		if (Screen.width > 854 || Screen.height > 480) {
 			if (Screen.width < 1025 || Screen.height < 601) {
-				float a = 0.075f;
 				pos = joystick_area_tran.transform.position;
-				pos.x = a;
+				pos.x = 0.075f;
+				pos.y = 0.075f;
 				joystick_area_tran.transform.position = pos;
-				float y = 0.075f;
-				pos = joystick_area_tran.transform.position;
-				pos.y = y;
-				joystick_area_tran.transform.position = pos;
-				int m = 310;
 				inset = joystick_area.pixelInset;
-				inset.width = m;
-				joystick_area.pixelInset = inset;
-				int n = 310;
-				inset = joystick_area.pixelInset;
-				inset.height = n;
+				inset.width = 310;
+				inset.height = 310;
 				joystick_area.pixelInset = inset;
 			}
 		}
 		if (Screen.width > 1024 || Screen.height > 600) {
 			if (Screen.width < 1281 || Screen.height < 801) {
-				float c = 0.06f;
 				pos = joystick_area_tran.transform.position;
-				pos.x = c;
+				pos.x = 0.06f;
+				pos.y = 0.065f;
 				joystick_area_tran.transform.position = pos;
-				float b = 0.065f;
-				pos = joystick_area_tran.transform.position;
-				pos.y = b;
-				joystick_area_tran.transform.position = pos;
-				int h = 310;
 				inset = joystick_area.pixelInset;
-				inset.width = h;
-				joystick_area.pixelInset = inset;
-				int l = 310;
-				inset = joystick_area.pixelInset;
-				inset.height = l;
+				inset.width = 310;
+				inset.height = 310;
 				joystick_area.pixelInset = inset;
 			}
 		}
 		//Low resolution devices.....................!
 		if (Screen.width < 481 || Screen.height < 321) { 
-			float d = 0.15f;
 			pos = joystick_area_tran.transform.position;
-			pos.x = d;
+			pos.x = 0.15f;
+			pos.y = 0.11f;
 			joystick_area_tran.transform.position = pos;
-			float D = 0.11f;
-			pos = joystick_area_tran.transform.position;
-			pos.y = D;
-			joystick_area_tran.transform.position = pos;
-			int N = 180;
 			inset = joystick_area.pixelInset;
-			inset.width = N;
-			joystick_area.pixelInset = inset;
-			int j = 180;
-			inset = joystick_area.pixelInset;
-			inset.height = j;
+			inset.width = 180;
+			inset.height = 180;
 			joystick_area.pixelInset = inset;
 		}		
 	}
