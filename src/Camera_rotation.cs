@@ -21,24 +21,23 @@ public class Camera_rotation : MonoBehaviour
 	public virtual void LateUpdate() {
 		// Orbiting is suspended while TouchControl.controle_active is set.
 		if (!TouchControl.controle_active) {
-			var vector = transform.TransformDirection(Vector3.up);
-			var vector2 = target.transform.TransformDirection(Vector3.up);
+			var cameraUp = transform.TransformDirection(Vector3.up);
+			var targetUp = target.transform.TransformDirection(Vector3.up);
 			// A negative dot product means the camera's up faces against the target's up, so
 			// horizontal drags are mirrored.
-			if (!(Vector3.Dot(vector, vector2) >= 0)) {
+			if (!(Vector3.Dot(cameraUp, targetUp) >= 0)) {
 				xsign = -1;
 			} else {
 				xsign = 1;
 			}
-			var array = Input.touches;
-			var num = 0;
-			var num2 = array.Length;
-			while (num < num2) {
-				if (array[num].phase == TouchPhase.Moved && array[num].phase != TouchPhase.Began && array[num].phase != TouchPhase.Stationary) {
+			var touches = Input.touches;
+			var i = 0;
+			while (i < touches.Length) {
+				if (touches[i].phase == TouchPhase.Moved && touches[i].phase != TouchPhase.Began && touches[i].phase != TouchPhase.Stationary) {
 					// The 0.02 factor scales pixel deltas; with xSpeed 250, a 10 px drag adds 50
 					// degrees.
-					x += xsign * array[num].deltaPosition.x * xSpeed * 0.02f;
-					y -= array[num].deltaPosition.y * ySpeed * 0.02f;
+					x += xsign * touches[i].deltaPosition.x * xSpeed * 0.02f;
+					y -= touches[i].deltaPosition.y * ySpeed * 0.02f;
 					y = ClampAngle(y, yMinLimit, yMaxLimit);
 					// The root's heading is added to the yaw, so the orbit turns along with the
 					// root object.
@@ -47,7 +46,7 @@ public class Camera_rotation : MonoBehaviour
 					transform.rotation = rotation;
 					transform.position = position;
 				}
-				num++;
+				i++;
 			}
 		}
 	}

@@ -205,13 +205,13 @@ public class Car_Controller : MonoBehaviour
 		
 		// Lerp clamps t to 0..1, so the steer limit goes from 35° at rest to 15° at a velocity of
 		// 30 and above. At 15, the limit is 25°, then scaled by joystick x.
-		float values = this.rigidbody.velocity.magnitude / this.lowestSpeedAtspeed;
-		float values_ = Mathf.Lerp(this.lowspeedsteerangle, this.highspeedsteerangle, values);
-		values_ *= this.joystickControl.GetComponent<SteeringControl>().x;
-		this.wheel_FL.steerAngle = values_;
-		this.wheel_FR.steerAngle = values_;
+		float speedRatio = this.rigidbody.velocity.magnitude / this.lowestSpeedAtspeed;
+		float steerAngle = Mathf.Lerp(this.lowspeedsteerangle, this.highspeedsteerangle, speedRatio);
+		steerAngle *= this.joystickControl.GetComponent<SteeringControl>().x;
+		this.wheel_FL.steerAngle = steerAngle;
+		this.wheel_FR.steerAngle = steerAngle;
 		// Steering lifts the rotation freeze; Update puts the Y freeze back each frame.
-		if(values_ != 0) this.transform.rigidbody.freezeRotation = false;
+		if(steerAngle != 0) this.transform.rigidbody.freezeRotation = false;
 		// With no throttle, the rear wheels get the deceleration brake torque (40) so the car
 		// coasts to a stop.
 		if(TouchControl.moveCar == 0)
@@ -246,12 +246,12 @@ public class Car_Controller : MonoBehaviour
 			this.wheel_RR1.motorTorque = 0;
 		}
 		
-		float values = this.rigidbody.velocity.magnitude / this.lowestSpeedAtspeed;
-		float values_ = Mathf.Lerp(this.lowspeedsteerangle, this.highspeedsteerangle, values);
-		values_ *= Input.GetAxis("Horizontal");
-		this.wheel_FL.steerAngle = values_;
-		this.wheel_FR.steerAngle = values_;
-		MonoBehaviour.print("CurrentSteerAngle:" + values_);
+		float speedRatio = this.rigidbody.velocity.magnitude / this.lowestSpeedAtspeed;
+		float steerAngle = Mathf.Lerp(this.lowspeedsteerangle, this.highspeedsteerangle, speedRatio);
+		steerAngle *= Input.GetAxis("Horizontal");
+		this.wheel_FL.steerAngle = steerAngle;
+		this.wheel_FR.steerAngle = steerAngle;
+		MonoBehaviour.print("CurrentSteerAngle:" + steerAngle);
 		if(Input.GetKey(KeyCode.UpArrow))
 		{
 			TouchControl.controle_active = true;
