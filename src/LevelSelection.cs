@@ -578,7 +578,7 @@ public class LevelSelection : MonoBehaviour
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_1;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	/// <summary>
@@ -588,7 +588,7 @@ public class LevelSelection : MonoBehaviour
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Back_Screen;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	/// <summary>
@@ -598,133 +598,133 @@ public class LevelSelection : MonoBehaviour
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_2;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel3(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_3;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel4(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_4;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel5(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_5;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel6(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_6;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel7(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_7;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel8(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_8;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel9(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_9;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel10(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_10;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel11(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_11;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel12(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_12;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel13(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_13;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel14(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_14;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel15(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_15;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel16(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_16;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel17(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_17;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel18(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_18;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel19(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_19;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual System.Collections.IEnumerator LoadLevel20(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = this.Level_20;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public virtual void Main()

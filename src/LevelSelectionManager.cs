@@ -722,7 +722,7 @@ public class LevelSelectionManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The chosen level is not passed here. The scene loaded is Preloader.perloader_int, added to
+	/// The chosen level is not passed here. The scene loaded is Preloader.preloader_int, added to
 	/// the current one, and the choice stays in Preloader.level_int. The glow set first stays
 	/// visible because blinking was cancelled on the Play click.
 	/// </summary>
@@ -731,19 +731,19 @@ public class LevelSelectionManager : MonoBehaviour
 		yield return new WaitForSeconds(time);
 
 		playbutton.guiTexture.texture = _playButtonGlowTexture;
-		Debug.Log("Load Level : " + Preloader.perloader_int);
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Debug.Log("Load Level : " + Preloader.preloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	/// <summary>
-	/// Writes 1 into Preloader.level_int instead of a level value, then adds the same perloader_int
+	/// Writes 1 into Preloader.level_int instead of a level value, then adds the same preloader_int
 	/// scene as Play.
 	/// </summary>
 	public virtual IEnumerator PreviousScene(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = 1;
-		Application.LoadLevelAdditive(Preloader.perloader_int);	
+		Application.LoadLevelAdditive(Preloader.preloader_int);	
 	}
 
 	/// <summary>

@@ -10,7 +10,7 @@ public class Preloader : MonoBehaviour
 	[NonSerialized]
 	public static int level_int;
 	[NonSerialized]
-	public static int perloader_int = 23;
+	public static int preloader_int = 23;
 	public float percentageLoaded = 0.0f;
 	public float playRate = 0.0f;
 	public float framePointer = 0.0f;

@@ -4,7 +4,7 @@ public class RayCastController : MonoBehaviour {
 	/// <summary>
 	/// Static flags shared with TouchControl; at most one is set by a touch on a button.
 	/// </summary>
-	public static bool stop_buttn;
+	public static bool stop_button;
 	public static bool FWD_Slow_button;
 	public static bool FWD_Half_button;
 	public static bool FWD_Full_button;
@@ -27,7 +27,7 @@ public class RayCastController : MonoBehaviour {
 	}
 
 	public  void  Start (){
-		stop_buttn = true;
+		stop_button = true;
 		FWD_Slow_button = false;
 		FWD_Half_button = false;
 		FWD_Full_button = false;
@@ -61,7 +61,7 @@ public class RayCastController : MonoBehaviour {
 							FWD_Slow_button = false;
 							FWD_Half_button = false;
 							FWD_Full_button = false;
-							stop_buttn = false;
+							stop_button = false;
 							REV_Slow_button = false;
 							REV_Half_button = false;
 							REV_Full_button = false;
@@ -74,7 +74,7 @@ public class RayCastController : MonoBehaviour {
 								FWD_Slow_button = false;
 								FWD_Half_button = false;
 								FWD_Full_button = false;
-								stop_buttn = false;
+								stop_button = false;
 								REV_Slow_button = false;
 								REV_Half_button = false;
 								REV_Full_button = false;
@@ -93,7 +93,7 @@ public class RayCastController : MonoBehaviour {
 						FWD_Slow_button = true;
 						FWD_Half_button = false;
 						FWD_Full_button = false;
-						stop_buttn = false;
+						stop_button = false;
 						REV_Slow_button = false;
 						REV_Half_button = false;
 						REV_Full_button = false;
@@ -104,7 +104,7 @@ public class RayCastController : MonoBehaviour {
 						FWD_Slow_button = false;
 						FWD_Half_button = true;
 						FWD_Full_button = false;
-						stop_buttn = false;
+						stop_button = false;
 						REV_Slow_button = false;
 						REV_Half_button = false;
 						REV_Full_button = false;
@@ -115,7 +115,7 @@ public class RayCastController : MonoBehaviour {
 						FWD_Slow_button = false;
 						FWD_Half_button = false;
 						FWD_Full_button = true;
-						stop_buttn = false;
+						stop_button = false;
 						REV_Slow_button = false;
 						REV_Half_button = false;
 						REV_Full_button = false;
@@ -126,7 +126,7 @@ public class RayCastController : MonoBehaviour {
 						FWD_Slow_button = false;
 						FWD_Half_button = false;
 						FWD_Full_button = false;
-						stop_buttn = false;
+						stop_button = false;
 						REV_Slow_button = true;
 						REV_Half_button = false;
 						REV_Full_button = false;
@@ -137,7 +137,7 @@ public class RayCastController : MonoBehaviour {
 						FWD_Slow_button = false;
 						FWD_Half_button = false;
 						FWD_Full_button = false;
-						stop_buttn = false;
+						stop_button = false;
 						REV_Slow_button = false;
 						REV_Half_button = true;
 						REV_Full_button = false;
@@ -148,7 +148,7 @@ public class RayCastController : MonoBehaviour {
 						FWD_Slow_button = false;
 						FWD_Half_button = false;
 						FWD_Full_button = false;
-						stop_buttn = false;
+						stop_button = false;
 						REV_Slow_button = false;
 						REV_Half_button = false;
 						REV_Full_button = true;
@@ -159,7 +159,7 @@ public class RayCastController : MonoBehaviour {
 						FWD_Slow_button = false;
 						FWD_Half_button = false;
 						FWD_Full_button = false;
-						stop_buttn = true;
+						stop_button = true;
 						REV_Slow_button = false;
 						REV_Half_button = false;
 						REV_Full_button = false;
@@ -171,9 +171,9 @@ public class RayCastController : MonoBehaviour {
 		// Maps speed to needle yaw: 0 gives 180 degrees, 2.5 gives 116.8, each 2.5 units turns it
 		// 63.2 degrees.
 		float targetAngle = 180 - Car_Controller.currentspeed / 2.5f * 63.2f;
-		Vector3 gg = Arrow.localEulerAngles;
-		gg.y = targetAngle;
-		Arrow.localEulerAngles = gg;
+		Vector3 angles = Arrow.localEulerAngles;
+		angles.y = targetAngle;
+		Arrow.localEulerAngles = angles;
 	}
 
 	public  void  Main (){}

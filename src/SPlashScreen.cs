@@ -37,7 +37,7 @@ public class SPlashScreen : MonoBehaviour {
 		yield return new WaitForSeconds(time);
 		// Stores the destination before loading the preloader scene, which is expected to read it.
 		Preloader.level_int = Next_Screen;
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 	public  void  Main (){}

@@ -116,7 +116,7 @@ public class TouchControl : MonoBehaviour {
 			RayCastController.REV_Slow_button = false;
 			RayCastController.REV_Half_button = false;
 			RayCastController.REV_Full_button = false;
-			RayCastController.stop_buttn = false;
+			RayCastController.stop_button = false;
 		}
 		for (var i = 0; i < Input.touchCount; ++i) {
 			Touch touch = Input.GetTouch(i);
@@ -149,7 +149,7 @@ public class TouchControl : MonoBehaviour {
 				}
 				// Stop engages the handbrake; any other touch off the wheel resets movement to
 				// zero.
-				if(RayCastController.stop_buttn == true)
+				if(RayCastController.stop_button == true)
 				{
 					handbrake = true;
 				}

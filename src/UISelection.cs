@@ -38,13 +38,13 @@ public class UISelection : MonoBehaviour
 		// The destination goes in Preloader.level_int, and the preloader scene loads additively,
 		// so the current scene stays loaded.
 		Preloader.level_int = gamelevel;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	public virtual IEnumerator LoadBackLevel(float time) {
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = backlevel;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	public virtual void Main() {
