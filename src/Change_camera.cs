@@ -37,8 +37,7 @@ public class Change_camera : MonoBehaviour
 	public virtual void Update() {
 		// A click on camera_gui toggles between the scene view and the driver view, which runs the
 		// front and back driver cameras together.
-		if (!Input.GetMouseButtonDown(0) || !camera_gui.HitTest(Input.mousePosition)) {
-		} else {
+		if (Input.GetMouseButtonDown(0) && camera_gui.HitTest(Input.mousePosition)) {
 			// The click sound plays only while LevelSelectionManager.sound is true.
 			if (LevelSelectionManager.sound) {
 				audio.PlayOneShot(audio_clip);

@@ -60,9 +60,7 @@ public class SteeringControl : MonoBehaviour {
 				Vector2 vec1=tpos1-pivotpoint;
 				angletpos1=Mathf.Atan2(vec1.y,vec1.x)*Mathf.Rad2Deg;
 				// Normalises atan2 from -180..180 into 0..360.
-				if(angletpos1>=0)
-					angletpos1=angletpos1;
-				else
+				if(angletpos1<0)
 					angletpos1=360+angletpos1;
 				angletpos1final=angletpos1;
 				}
@@ -77,13 +75,9 @@ public class SteeringControl : MonoBehaviour {
 				// Wraps the frame's delta into -180..180, so crossing 0/360 gives e.g. 350 to 10
 				// as +20, not -340.
 				angletpos3final=angletpos2final -angletpos1final;
-				if(angletpos3final<=180)
-					angletpos3final=angletpos3final;
-				else
+				if(angletpos3final>180)
 					angletpos3final=angletpos3final-360;
-				if(angletpos3final>=-180)
-					angletpos3final=angletpos3final;
-				else
+				if(angletpos3final<-180)
 					angletpos3final=angletpos3final+360;
 				finalangle= finalangle+ angletpos3final *factor;
 				// The reference angle moves each frame so rotation accumulates incrementally.

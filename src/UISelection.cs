@@ -17,8 +17,7 @@ public class UISelection : MonoBehaviour
 	}
 	
 	public virtual void Update() {
-		if (!Input.GetMouseButtonDown(0)) {
-		} else {
+		if (Input.GetMouseButtonDown(0)) {
 			if (accept.HitTest(Input.mousePosition)) {
 				Debug.Log("Hello");
 				audio.PlayOneShot(audio_clip);

@@ -31,8 +31,7 @@ public class boatSelection : MonoBehaviour
 	}
 	
 	public virtual void Update() {
-		if (!Input.GetMouseButtonDown(0)) {
-		} else {
+		if (Input.GetMouseButtonDown(0)) {
 			// These checks are not exclusive, so if thumbnails overlap, the last match wins and
 			// sets texture_no.
 			if (boat1.HitTest(Input.mousePosition)) {
