@@ -131,58 +131,44 @@ public class LevelSlider : MonoBehaviour
 	/// </summary>
 	public virtual LEVEL_SLIDER_MODE PositiveswitchMovement(LEVEL_SLIDER_MODE current_mode)
 	{
-		LEVEL_SLIDER_MODE ret_var =  new LEVEL_SLIDER_MODE();
-		
 		switch(current_mode){
 
 		case LEVEL_SLIDER_MODE.ONE:
 			{
-				ret_var = LEVEL_SLIDER_MODE.TWO;
+				return LEVEL_SLIDER_MODE.TWO;
 			}
-			break;
 		case LEVEL_SLIDER_MODE.TWO:
 			{
-				ret_var = LEVEL_SLIDER_MODE.TWO;
+				return LEVEL_SLIDER_MODE.TWO;
 			}
-			break;
 		default:
 			{
-				ret_var = new LEVEL_SLIDER_MODE();
-				
 				Debug.Log("Error");
+				return new LEVEL_SLIDER_MODE();
 			}
-			break;
 		}
-		return ret_var;
 	}
 	
 	public virtual LEVEL_SLIDER_MODE NegativeswitchMovement(LEVEL_SLIDER_MODE current_mode)
 	{
-		LEVEL_SLIDER_MODE ret_var = new LEVEL_SLIDER_MODE();
-		
 		switch(current_mode){
 
 		case LEVEL_SLIDER_MODE.TWO:
 			{
-				ret_var = LEVEL_SLIDER_MODE.ONE;
+				return LEVEL_SLIDER_MODE.ONE;
 			}
-			break;
 
 		case LEVEL_SLIDER_MODE.ONE:
 			{
-				ret_var = LEVEL_SLIDER_MODE.ONE;
+				return LEVEL_SLIDER_MODE.ONE;
 			}
-			break;
 
 		default:
 			{
-				ret_var = new LEVEL_SLIDER_MODE();
-				
 				Debug.Log("Error");
+				return new LEVEL_SLIDER_MODE();
 			}
-			break;
 		}
-		return ret_var;
 	}
 
 	/// <summary>
