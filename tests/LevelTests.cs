@@ -8,7 +8,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job23_OneSoundSettingGovernsEveryClickAndCrash() {
+	public void OneSoundSettingGovernsEveryClickAndCrash() {
 		LevelSelection.sound = false;
 		Play.Load(2);
 		Play.Load(3);
@@ -30,7 +30,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job23_LevelAudioAddsTwoSourcesAndTheEngineLoopFades() {
+	public void LevelAudioAddsTwoSourcesAndTheEngineLoopFades() {
 		Play.Load(3);
 		LevelAudio level = new GameObject("Audio").AddComponent<LevelAudio>();
 		level.bg_clip = new AudioClip();
@@ -51,7 +51,7 @@ public class LevelTests
 	[Theory]
 	[InlineData(3, "truck3")]
 	[InlineData(0, "scene_truck")]
-	public void Job05_TheChosenTruckDressesTheBody(int truck, string material) {
+	public void TheChosenTruckDressesTheBody(int truck, string material) {
 		Slider.car_apply_texture = truck;
 		Play.Load(3);
 		Assert.Equal(material, Play.Find<Car_Controller>("Player_car").car_body.renderer.material.name);
@@ -60,7 +60,7 @@ public class LevelTests
 	[Theory]
 	[InlineData("FWD_Half", 1, 8.1f)]
 	[InlineData("REV_Full", -1, 9.6f)]
-	public void Job10_ASpeedButtonDrivesTheRearWheels(string button, int move, float torque) {
+	public void ASpeedButtonDrivesTheRearWheels(string button, int move, float torque) {
 		Play.Load(3);
 		Car_Controller controller = Play.Find<Car_Controller>("Player_car");
 		controller.wheel_RL1.rpm = 5000 / (60 * 2 * Mathf.PI * controller.wheel_RL1.radius);
@@ -105,7 +105,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job11_DraggingTheWheelSteersTheFrontWheels() {
+	public void DraggingTheWheelSteersTheFrontWheels() {
 		Play.Load(3);
 		Car_Controller controller = Play.Find<Car_Controller>("Player_car");
 		SteeringControl steering = controller.joystickControl.GetComponent<SteeringControl>();
@@ -149,7 +149,7 @@ public class LevelTests
 	[Theory]
 	[InlineData(22, "winscreen")]
 	[InlineData(3, "congscreen")]
-	public void Job12_ParkingOnAllFourCornersWins(int lastLevel, string screen) {
+	public void ParkingOnAllFourCornersWins(int lastLevel, string screen) {
 		PlayerData.SetLevel(3);
 		Play.Load(3);
 		Car_parked parked = Play.Car();
@@ -195,7 +195,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job13_ACrashLoses() {
+	public void ACrashLoses() {
 		Play.Load(3);
 		Car_parked parked = Play.Car();
 		Play.Crash(parked);
@@ -211,7 +211,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job14_TheClockCountsUpBlanksWhilePausedAndTimesOutAtTwoMinutes() {
+	public void TheClockCountsUpBlanksWhilePausedAndTimesOutAtTwoMinutes() {
 		Play.Load(3);
 		TextMesh clock = Play.Find<TextMesh>("Clock");
 		PlayerLoop.Run(9);
@@ -240,7 +240,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job15_PauseStopsTimeContinueResumesAndLevelSelectionLeaves() {
+	public void PauseStopsTimeContinueResumesAndLevelSelectionLeaves() {
 		Play.Load(3);
 		Car_parked parked = Play.Car();
 		TouchControl touch = Play.Find<TouchControl>("Controls");
@@ -274,7 +274,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job16_TheCameraButtonSwapsToTheDriverViewAndBack() {
+	public void TheCameraButtonSwapsToTheDriverViewAndBack() {
 		Play.Load(3);
 		Change_camera cameras = Play.Find<Change_camera>("Camera_switch");
 		GameObject mirror = Play.Car().mirrorFrame;
@@ -289,7 +289,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job19_TheWinScreenPopsUpTheAdAndNextLoadsTheNextLevel() {
+	public void TheWinScreenPopsUpTheAdAndNextLoadsTheNextLevel() {
 		Play.Load(3);
 		Car_parked parked = Play.Car();
 		Scenes.Park(parked.gameObject);

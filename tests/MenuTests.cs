@@ -8,7 +8,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job01_SplashTapOnSplashTabLoadsThePreloaderWithNextScreen() {
+	public void SplashTapOnSplashTabLoadsThePreloaderWithNextScreen() {
 		Play.Load(0);
 		Scenes.Box("Logo", Play.Find<Camera>("UICamera"), new Vector2(100, 100));
 		Scenes.Tap(new Vector2(100, 100));
@@ -23,7 +23,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job02_PreloaderShowsItsFramesInTurnAndLoadsAfterTheThirdPass() {
+	public void PreloaderShowsItsFramesInTurnAndLoadsAfterTheThirdPass() {
 		Preloader.level_int = 1;
 		Play.Load(23);
 		Preloader preloader = Play.Find<Preloader>("Preloader");
@@ -41,7 +41,7 @@ public class MenuTests
 	[Theory]
 	[InlineData("accept", 2)]
 	[InlineData("back", 0)]
-	public void Job03_MenuButtonsAddThePreloaderWithTheirLevel(string button, int level) {
+	public void MenuButtonsAddThePreloaderWithTheirLevel(string button, int level) {
 		Play.Load(1);
 		UISelection selection = Play.Find<UISelection>("Selection");
 		GUITexture tapped = (GUITexture)typeof(UISelection).GetField(button).GetValue(selection);
@@ -57,7 +57,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job04_ShowroomArrowsPageTheFourTrucks() {
+	public void ShowroomArrowsPageTheFourTrucks() {
 		Play.Load(1);
 		Slider slider = Play.Find<Slider>("Showroom");
 		Assert.False(slider.backward_gui_texture.active);
@@ -82,7 +82,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job06_ABoatThumbnailTapSelectsThatBoat() {
+	public void ABoatThumbnailTapSelectsThatBoat() {
 		boatSelection boats = new GameObject("Boats").AddComponent<boatSelection>();
 		boats.main_boat = Scenes.Button("Main", 0.5f, 0.7f);
 		for (int n = 1; n <= 4; n++) {
@@ -102,7 +102,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job07_LevelSelectionSeedsLevelOneAndLoadsTheClickedLevel() {
+	public void LevelSelectionSeedsLevelOneAndLoadsTheClickedLevel() {
 		LevelSelection levels = Play.GuiLevels();
 		PlayerLoop.Run();
 		Assert.Equal(3, PlayerData.getLevel());
@@ -119,7 +119,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job08_ALevelBoxGlowsBlinksPlayAndPlayAddsThePreloader() {
+	public void ALevelBoxGlowsBlinksPlayAndPlayAddsThePreloader() {
 		PlayerData.SetLevel(4);
 		Play.Load(2);
 		LevelSelectionManager manager = Play.Find<LevelSelectionManager>("LevelSelection");
@@ -144,7 +144,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job09_LevelPagesSlideToTheirEnds() {
+	public void LevelPagesSlideToTheirEnds() {
 		LevelSelectionslider strip = new GameObject("Strip").AddComponent<LevelSelectionslider>();
 		strip.Right_gui = Scenes.Button("Right", 0.9f, 0.5f);
 		strip.Left_gui = Scenes.Button("Left", 0.1f, 0.5f);

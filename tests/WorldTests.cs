@@ -11,7 +11,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job17_ADragOrbitsTheCameraAroundItsTargetAndCameraOrbitYaws() {
+	public void ADragOrbitsTheCameraAroundItsTargetAndCameraOrbitYaws() {
 		Transform target = new GameObject("Target").transform;
 		target.position = new Vector3(1, 2, 3);
 		Camera_rotation orbit = new GameObject("Camera").AddComponent<Camera_rotation>();
@@ -36,7 +36,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job18_TheDirectionalArrowPointsItsXAxisAtTheTarget() {
+	public void TheDirectionalArrowPointsItsXAxisAtTheTarget() {
 		GameObject target = new GameObject("Target");
 		target.transform.position = new Vector3(3, 0, 4);
 		DirectionalArrow arrow = new GameObject("Arrow").AddComponent<DirectionalArrow>();
@@ -55,7 +55,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job20_TheBarrierRestsSwingsDownRestsAndSwingsBack() {
+	public void TheBarrierRestsSwingsDownRestsAndSwingsBack() {
 		Barrier barrier = new GameObject("Barrier").AddComponent<Barrier>();
 		PlayerLoop.Run(245);
 		Assert.Equal(Quaternion.identity, barrier.transform.localRotation);
@@ -68,7 +68,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job21_BackgroundsAndInsetsFitTheScreen() {
+	public void BackgroundsAndInsetsFitTheScreen() {
 		Screen.SetResolution(1024, 768, true);
 		Camera view = new GameObject("View").AddComponent<Camera>();
 		view.orthographicSize = 3;
@@ -106,7 +106,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job22_WaterScrollsItsMainTexture() {
+	public void WaterScrollsItsMainTexture() {
 		WaterMove water = new GameObject("Water").AddComponent<WaterMove>();
 		water.gameObject.AddComponent<Renderer>();
 		water.MoveInY = 0.1f;
@@ -117,7 +117,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job24_AButtonShowsItsTapTextureWhileHeldAndATapOnHiShowsHello() {
+	public void AButtonShowsItsTapTextureWhileHeldAndATapOnHiShowsHello() {
 		MouseDown button = Scenes.Button("Button", 0.5f, 0.5f).gameObject.AddComponent<MouseDown>();
 		button.originalTexture = button.guiTexture.texture;
 		button.tapTexture = new Texture();
@@ -135,7 +135,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job25_TheFrameLimiterSleepsLongerAfterFastFramesAndShorterAfterSlowOnes() {
+	public void TheFrameLimiterSleepsLongerAfterFastFramesAndShorterAfterSlowOnes() {
 		Threading limiter = new GameObject("Limiter").AddComponent<Threading>();
 		FieldInfo wait = typeof(Threading).GetField("millisecondsToWait", BindingFlags.Instance | BindingFlags.NonPublic);
 		PlayerLoop.Run(10, 0.001f);
@@ -151,7 +151,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job26_TheTrucksRearPartFindsThePlayerCarAndItsRearBody() {
+	public void TheTrucksRearPartFindsThePlayerCarAndItsRearBody() {
 		GameObject car = new GameObject("Player_car");
 		TruckBackPart back = new GameObject("Back").AddComponent<TruckBackPart>();
 		GameObject rear = new GameObject("RearBody");
