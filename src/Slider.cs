@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// This is a showcase of four trucks. The chosen index is published through car_apply_texture and
