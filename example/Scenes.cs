@@ -29,7 +29,7 @@ public static class Scenes
 
 	public static void Register() {
 		PlayerLoop.Register(0, Splash);
-		PlayerLoop.Register(23, Preloading);
+		PlayerLoop.Register(Preloader.preloader_int, Preloading);
 		PlayerLoop.Register(1, Menu);
 		PlayerLoop.Register(2, LevelChoice);
 		for (int level = 3; level <= 22; level++)
@@ -98,7 +98,7 @@ public static class Scenes
 	}
 
 	static void Preloading() {
-		Console.WriteLine("scene 23: preloader, on to scene " + Preloader.level_int);
+		Console.WriteLine("scene " + Preloader.preloader_int + ": preloader, on to scene " + Preloader.level_int);
 		GameObject loading = new GameObject("Preloader");
 		Preloader preloader = loading.AddComponent<Preloader>();
 		preloader.loading_gui_texture = loading.AddComponent<GUITexture>();

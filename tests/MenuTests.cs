@@ -18,14 +18,14 @@ public class MenuTests
 		PlayerLoop.Run(20);
 		Assert.Equal(0, Application.loadedLevel);
 		PlayerLoop.Run(5);
-		Assert.Equal(23, Application.loadedLevel);
+		Assert.Equal(Preloader.preloader_int, Application.loadedLevel);
 		Assert.Equal(1, Preloader.level_int);
 	}
 
 	[Fact]
 	public void PreloaderShowsItsFramesInTurnAndLoadsAfterTheThirdPass() {
 		Preloader.level_int = 1;
-		Play.Load(23);
+		Play.Load(Preloader.preloader_int);
 		Preloader preloader = Play.Find<Preloader>("Preloader");
 		Assert.Same(preloader.texture[0], preloader.loading_gui_texture.texture);
 		PlayerLoop.Run();
@@ -33,7 +33,7 @@ public class MenuTests
 		PlayerLoop.Run();
 		Assert.Same(preloader.texture[2], preloader.loading_gui_texture.texture);
 		PlayerLoop.Run(5);
-		Assert.Equal(23, Application.loadedLevel);
+		Assert.Equal(Preloader.preloader_int, Application.loadedLevel);
 		PlayerLoop.Run();
 		Assert.Equal(1, Application.loadedLevel);
 	}
@@ -114,7 +114,7 @@ public class MenuTests
 		Scenes.Tap(levels.Level1);
 		Assert.Same(levels._level1, levels.Level1.texture);
 		PlayerLoop.Run(26);
-		Assert.Equal(23, Application.loadedLevel);
+		Assert.Equal(Preloader.preloader_int, Application.loadedLevel);
 		Assert.Equal(3, Preloader.level_int);
 	}
 
