@@ -14,11 +14,11 @@ public class RayCastController : MonoBehaviour {
 	public Camera cam1;
 	public Transform Arrow;
 	public Rigidbody boat;
-	string rayTex;
+	string rayText;
 
 		public RayCastController ()
 	{
-		this.rayTex = "No Hit";
+		this.rayText = "No Hit";
 	}
 
 	public  void  Awake (){
@@ -57,7 +57,7 @@ public class RayCastController : MonoBehaviour {
 						else
 						if (myTouches[i].phase == TouchPhase.Ended || myTouches[i].phase == TouchPhase.Canceled){
 							TouchControl.wheelControlActive = false;
-							rayTex = "NONE_touch_End";
+							rayText = "NONE_touch_End";
 							FWD_Slow_button = false;
 							FWD_Half_button = false;
 							FWD_Full_button = false;
@@ -70,7 +70,7 @@ public class RayCastController : MonoBehaviour {
 							{
 								// A touch on any other collider clears every speed flag.
 								TouchControl.wheelControlActive = false;
-								rayTex = "NONE_Else";
+								rayText = "NONE_Else";
 								FWD_Slow_button = false;
 								FWD_Half_button = false;
 								FWD_Full_button = false;
@@ -82,14 +82,14 @@ public class RayCastController : MonoBehaviour {
 				}
 				else{
 					TouchControl.wheelControlActive = false;
-					rayTex = "NONE_BIgElse";
+					rayText = "NONE_BIgElse";
 				}
 				// Speed buttons latch only on the first frame of a touch; dragging onto a button
 				// does not select it.
 				if (myTouches[i].phase == TouchPhase.Began){
 					if (hit.collider.name == "FWD_Slow")
 					{
-						rayTex = "Forward_Slow";
+						rayText = "Forward_Slow";
 						FWD_Slow_button = true;
 						FWD_Half_button = false;
 						FWD_Full_button = false;
@@ -100,7 +100,7 @@ public class RayCastController : MonoBehaviour {
 					}
 					if (hit.collider.name == "FWD_Half")
 					{
-						rayTex = "Forward_Half";
+						rayText = "Forward_Half";
 						FWD_Slow_button = false;
 						FWD_Half_button = true;
 						FWD_Full_button = false;
@@ -111,7 +111,7 @@ public class RayCastController : MonoBehaviour {
 					}
 					if (hit.collider.name == "FWD_Full")
 					{
-						rayTex = "Forward_Full";
+						rayText = "Forward_Full";
 						FWD_Slow_button = false;
 						FWD_Half_button = false;
 						FWD_Full_button = true;
@@ -122,7 +122,7 @@ public class RayCastController : MonoBehaviour {
 					}
 					if (hit.collider.name == "REV_Slow")
 					{
-						rayTex = "Reverse_Slow";
+						rayText = "Reverse_Slow";
 						FWD_Slow_button = false;
 						FWD_Half_button = false;
 						FWD_Full_button = false;
@@ -133,7 +133,7 @@ public class RayCastController : MonoBehaviour {
 					}
 					if (hit.collider.name == "REV_Half")
 					{
-						rayTex = "Reverse_Half";
+						rayText = "Reverse_Half";
 						FWD_Slow_button = false;
 						FWD_Half_button = false;
 						FWD_Full_button = false;
@@ -144,7 +144,7 @@ public class RayCastController : MonoBehaviour {
 					}
 					if (hit.collider.name == "REV_Full")
 					{
-						rayTex = "Reverse_Full";
+						rayText = "Reverse_Full";
 						FWD_Slow_button = false;
 						FWD_Half_button = false;
 						FWD_Full_button = false;
@@ -155,7 +155,7 @@ public class RayCastController : MonoBehaviour {
 					}
 					if (hit.collider.name == "stop")
 					{
-						rayTex = "Stop";
+						rayText = "Stop";
 						FWD_Slow_button = false;
 						FWD_Half_button = false;
 						FWD_Full_button = false;

@@ -50,7 +50,7 @@ level = Application.loadedLevel;
 	/// </summary>
 	public IEnumerator  NextLevelSelect ( float time  ){
 		yield return new WaitForSeconds(time);
-		Application.LoadLevel((level + 1));
+		Application.LoadLevel(level + 1);
 	}
 
 	public  void  Main (){}
